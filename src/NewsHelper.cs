@@ -1,0 +1,221 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.Xml;
+using Microsoft.Win32;
+using Sybenex.Components;
+using Sybenex.Properties;
+
+namespace Sybenex
+{
+    /// <summary>
+    /// Класс для загрузки новостей и их показа
+    /// </summary>
+    public static class NewsHelper
+    {
+        /// <summary>
+        /// Shows every item numbered above the stored NewsNumber, at most the two newest, then
+        /// stores the server's highest number.
+        /// </summary>
+        public static void LoadNews()
+        {
+            var curNewsNumber = (int) Settings.GetSetting("NewsNumber");
+
+            Program.AddToLog("Загрузка новостей...", "");
+            var file = Utils.DownloadFileSync(Program.TestMode
+                ? "http://news.example/monitor/test/news/info.xml"
+                : "http://news.example/monitor/news/info.xml");
+            Program.AddToLog("Загрузка файла новостей завершена " + (file != null ? "успешно!" : "с ошибкой. Прерывание процесса обновления новостей..."), "");
+            if (file == null)
+                return;
+
+            Program.AddToLog("Парсинг файла новостей...", "");
+            // The index file is decoded as UTF-8, while item files are decoded as code page 1251.
+            var fileText = Encoding.UTF8.GetString(file);
+
+            var doc = new XmlDocument();
+            // With no resolver, external resources referenced by the document are not fetched.
+            doc.XmlResolver = null;
+            try
+            {
+                doc.LoadXml(fileText);
+            }
+            catch (Exception e)
+            {
+                Program.AddToLog(
+                    string.Format("Синтаксическая ошибка в файле новостей! Сообщение об ошибке: {0}", e.Message), "Error: ");
+                return;
+            }
+            var root = doc.SelectSingleNode("root");
+
+            if (root != null && root.Attributes != null)
+            {
+                var news = int.Parse(root.Attributes["NewsNumber"].InnerText);
+
+                // When nothing is newer, the stored number is left untouched.
+                if (news <= curNewsNumber)
+                {
+                    Program.AddToLog("Обновление новостей не требуется: все новости загружены ранее", "");
+                    return;
+                }
+                // Older items are dropped: with 5 stored and 9 on the server, only 8 and 9 are
+                // fetched.
+                if (news - 2 > curNewsNumber)
+                    curNewsNumber = news - 2;
+                for (var i = curNewsNumber + 1; i <= news; i++)
+                {
+                    Program.AddToLog(string.Format("Загрузка файла с новостью № {0}...", i), "");
+                    file = Utils.DownloadFileSync(Program.TestMode
+                        ? "http://news.example/monitor/test/news/" + i + ".xml"
+                        : "http://news.example/monitor/news/" + i + ".xml");
+                    Program.AddToLog(
+                        string.Format("Загрузка файла с новостью № {0} закончена {1}", i, file != null ? "успешно!" : "с ошибкой."), "");
+                    // A failed download skips only this item; the stored number still advances at
+                    // the end, so it is not fetched again.
+                    if (file == null)
+                        continue; //если файл не загружен, то переходим к следующему (если он есть)
+
+                    fileText = Encoding.GetEncoding(1251).GetString(file);
+
+                    var docNews = new XmlDocument();
+                    docNews.XmlResolver = null;
+                    try
+                    {
+                        docNews.LoadXml(fileText);
+                    }
+                    catch (Exception e)
+                    {
+                        Program.AddToLog(
+                            string.Format("Синтаксическая ошибка в файле новости № {1}! Сообщение об ошибке: {0}", e.Message, i), "Error: ");
+                        // Returning here leaves the stored number unchanged, so the whole range is
+                        // fetched again on the next run.
+                        return; //если файл содержит ошибки, то мы его пропускаем и выходим: в следующий раз вызывается обновление - и файл загрузится
+                    }
+                    var rootNews = docNews.SelectSingleNode("root");
+                    //если у нас файл не пустой и не попадает в заданную зону
+                    if ((rootNews != null) && (rootNews.Attributes != null) &&
+                        !IsMyZone(rootNews.Attributes["zone"].InnerText))
+                    {
+                        Program.AddToLog("Показ новости не требуется: абонент не принадлежит к указанной зоне", "");
+                        // This stores the highest number and ends the run, so later items in this
+                        // range are not shown.
+                        Settings.SetSetting("NewsNumber", news, RegistryValueKind.DWord);
+                        return;
+                    }
+                    var newsNode = docNews.SelectSingleNode("news");
+                    // ShowTime is in seconds; 15 becomes 15000 ms.
+                    if ((newsNode != null) && (newsNode.Attributes != null))
+                        Utils.ShowMessage(newsNode.InnerText,
+                            "Sybenex - " + newsNode.Attributes["Caption"].InnerText,
+                            PopupType.New,
+                            int.Parse(newsNode.Attributes["ShowTime"].InnerText)*1000,
+                            GetAbsoluteUri(newsNode.Attributes["URL"].InnerText));
+                }
+
+                //записываем номер последней новости
+                Settings.SetSetting("NewsNumber", news, RegistryValueKind.DWord);
+            }
+            GC.Collect();
+
+            Program.AddToLog("Загрузка новостей прошла успешно!", "");
+        }
+
+        private static string GetAbsoluteUri(string link)
+        {
+            try
+            {
+                if (link.StartsWith("http"))
+                    return link;
+                return "http://www.isp-portal.example" + link;
+            }
+            catch
+            {
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Entries are comma-separated numbers or "a..b" ranges; "!" excludes. Exclusions win, and
+        /// with no inclusive entries every zone not excluded matches. "1..5,!3" matches 4 but not 3
+        /// or 7.
+        /// </summary>
+        private static bool IsMyZone(string str)
+        {
+            if (string.IsNullOrEmpty(str))
+                return true;
+
+            // This is a substring test, so any entry containing -1 matches every zone.
+            if (str.Contains("-1") || (str.Trim() == "all"))
+                return true;
+
+            var rs = str.Trim();
+            var sepS = rs.Split(new[] {","}, StringSplitOptions.RemoveEmptyEntries);
+
+            var trueArr = new List<Tuple<int, int>>();
+            var falseArr = new List<Tuple<int, int>>();
+            foreach (var t in sepS)
+            {
+                var ss = t.Trim();
+                var isFalse = ss.StartsWith("!");
+                if (isFalse)
+                    ss = ss.Substring(1);
+
+                if (ss.Contains(".."))
+                {
+                    try
+                    {
+                        var rest = ss.Split(new[] {".."}, StringSplitOptions.RemoveEmptyEntries);
+                        int res = int.Parse(rest[0]), res2 = int.Parse(rest[1]);
+                        // Ends are ordered, so "5..1" equals "1..5".
+                        var range = Tuple.Create(Math.Min(res, res2), Math.Max(res, res2));
+                        if (isFalse)
+                        {
+                            falseArr.Add(range);
+                        } else
+                        {
+                            trueArr.Add(range);
+                        }
+                    }
+                    catch
+                    {
+                        // Unparsable entries are logged and ignored.
+                        Program.AddToLog(
+                            string.Format("В файле новости в строке с допустимыми зонами указано нечисловое значение: {0}", t),
+                            "Attention: ");
+                    }
+                } else
+                {
+                    try
+                    {
+                        var value = int.Parse(ss);
+                        if (isFalse)
+                        {
+                            falseArr.Add(Tuple.Create(value, value));
+                        }
+                        else
+                        {
+                            trueArr.Add(Tuple.Create(value, value));
+                        }
+                    }
+                    catch
+                    {
+                        Program.AddToLog(string.Format("В файле новости в строке с допустимыми зонами указано нечисловое значение: {0}", t), "Attention: ");
+                    }
+                }
+
+            }
+
+            foreach (var t in falseArr)
+            {
+                if (Program.zone >= t.Item1 && Program.zone <= t.Item2)
+                    return false;
+            }
+            foreach (var t in trueArr)
+            {
+                if (Program.zone >= t.Item1 && Program.zone <= t.Item2)
+                    return true;
+            }
+            return trueArr.Count == 0;
+        }
+    }
+}

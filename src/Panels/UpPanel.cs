@@ -1,0 +1,148 @@
+using System;
+using System.Windows.Forms;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+
+namespace Sybenex.Panels
+{
+	public class UpPanel : UserControl
+	{
+		private System.ComponentModel.IContainer components = null;
+
+		#region Строка (анимация)
+		// Включено или выключено?
+		private bool en = false;
+
+		// Случайный выбор включения анимации
+		private bool bv;
+		public bool IsRandom
+		{
+			set
+			{
+				bv = value;
+			}
+			get
+			{
+				return bv;
+			}
+		}
+		
+		// Местоположение
+		private int i = -50;
+		#endregion
+
+		public UpPanel()
+		{
+			InitializeComponent();
+			
+			// Anti-Flickering
+			this.SetStyle(ControlStyles.UserPaint |
+				ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
+			this.DoubleBuffered = true;
+			this.AutoScaleMode = AutoScaleMode.Inherit;
+			
+			Random rnd = new Random();
+			
+			// Таймер анимации
+			Timer tmr = new Timer()
+			{
+                Interval = 20,
+				Enabled = (!this.DesignMode) && (!Program.LowAnimation)
+			};
+			
+			// Every 20 ms tick moves the highlight 1 px. It runs from -50 until it passes Width +
+			// 50, so at the designed width of 594 a sweep lasts 695 ticks, about 14 s.
+			tmr.Tick += (sender, e) => {
+				if (en)
+				{
+					// Вкл.
+					if (i > this.Width + 50) en = false;
+					else i++;
+					
+					this.Invalidate();
+				}
+				else
+				{
+					// Вык.
+					if ( (rnd.Next(500) == 0) || (!IsRandom) )
+					{
+						en = true;
+						// Reset to -50 so that both halves of the highlight start off the left
+						// edge.
+						i = -50;
+					}
+				}
+			};
+		}
+
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			// Skips all drawing while the main form is hidden, so the timer costs nothing then.
+			if (!Program.MainForm.Visible) return;
+			
+			// Рисование
+			Graphics gr = e.Graphics;
+			
+			// Фон
+			Rectangle r1 = new Rectangle(0, 0, this.Width, 13);
+			
+			// Заливка
+			gr.FillRectangle(new SolidBrush(Color.FromArgb(48, 157, 1)), r1);
+			
+			// Полоса
+			gr.FillRectangle(new HatchBrush(HatchStyle.DarkUpwardDiagonal,
+                               Color.FromArgb(38, 126, 1), Color.Transparent), r1);
+			
+			// Бриллиантовая полоса
+			gr.FillRectangle(new LinearGradientBrush(
+                               new Rectangle(0, 0, Width, 6),
+                               Color.Transparent, Color.FromArgb(75, 255, 255, 255),
+                               LinearGradientMode.Vertical)
+			                 , new Rectangle(0, 0, Width, 6));
+			
+			// The sweep is drawn only when animations are on, matching the timer's Enabled
+			// condition.
+			if (!Program.LowAnimation)
+			{
+				// Анимация
+				Rectangle r2 = new Rectangle(i-50, 0, 50, 13);
+				// The highlight is 100 px wide: r2 brightens from transparent towards i, r3 fades
+				// from i back to transparent, so the brightest edge sits at x = i.
+				Rectangle r3 = new Rectangle(i, 0, 50, 13);
+				
+				gr.FillRectangle(new LinearGradientBrush(r2,
+                               Color.Transparent, Color.FromArgb(100, Color.White),
+        	                   LinearGradientMode.Horizontal)
+				                 , r2);
+				gr.FillRectangle(new LinearGradientBrush(r3,
+                               Color.FromArgb(100, Color.White), Color.Transparent,
+                               LinearGradientMode.Horizontal)
+				                 , r3);
+			}
+			
+			base.OnPaint(e);
+		}
+		
+		#region Dispose
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && (components != null)) {
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+		#endregion
+		
+		#region InitializeComponent
+		private void InitializeComponent()
+		{
+			this.SuspendLayout();
+            this.AutoScaleDimensions = new SizeF(6F, 13F);
+			this.AutoScaleMode = AutoScaleMode.Font;
+			this.Name = "UpPanel";
+			this.Size = new Size(594, 13);
+			this.ResumeLayout(false);
+		}
+		#endregion
+	}
+}
