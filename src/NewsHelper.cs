@@ -102,7 +102,7 @@ namespace Sybenex
                         Settings.SetSetting("NewsNumber", news, RegistryValueKind.DWord);
                         return;
                     }
-                    var newsNode = docNews.SelectSingleNode("news");
+                    var newsNode = docNews.SelectSingleNode("root/news");
                     // ShowTime is in seconds; 15 becomes 15000 ms.
                     if ((newsNode != null) && (newsNode.Attributes != null))
                         Utils.ShowMessage(newsNode.InnerText,

@@ -1,0 +1,8 @@
+namespace Sybenex.Components
+{
+	public enum PopupType
+	{
+		Exclamation,
+		New
+	}
+}

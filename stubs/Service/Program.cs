@@ -1,0 +1,51 @@
+// Stand-in for the privileged service that switches network adapters (a separate program of
+// the product, not in this repository). Put beside Sybenex.exe by the build off Windows.
+// "install" starts it in the background; it then serves the named pipe "SybenexService", one
+// line in and one out: "Version" answers its version, Enable||name and Disable||name answer OK.
+// Every line it gets, and every install, is recorded in SybenexService.log beside it; no adapter
+// is touched.
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Pipes;
+
+namespace SybenexService
+{
+	static class Program
+	{
+		const int Version = 40;
+
+		static void Main(string[] args)
+		{
+			var exe = typeof(Program).Assembly.Location;
+			var log = Path.Combine(Path.GetDirectoryName(exe), "SybenexService.log");
+			if (args.Length > 0 && args[0] == "install")
+			{
+				File.AppendAllText(log, DateTime.Now + " install\n");
+				// Its standard streams are its own, so that nothing waits on the installer's.
+				Process.Start(new ProcessStartInfo(exe, "run")
+				{
+					UseShellExecute = false,
+					RedirectStandardInput = true,
+					RedirectStandardOutput = true,
+					RedirectStandardError = true
+				});
+				return;
+			}
+			while (true)
+				using (var pipe = new NamedPipeServerStream("SybenexService", PipeDirection.InOut))
+				{
+					pipe.WaitForConnection();
+					try
+					{
+						var line = new StreamReader(pipe).ReadLine();
+						File.AppendAllText(log, DateTime.Now + " " + line + "\n");
+						new StreamWriter(pipe) { AutoFlush = true }.WriteLine(line == "Version" ? Version.ToString() : "OK");
+					}
+					catch (IOException)
+					{
+					}
+				}
+		}
+	}
+}
