@@ -246,6 +246,7 @@ namespace Sybenex
                             checkBox4.Checked = regKey.GetValue("Sybenex.exe") != null;
                 }
                 checkBox5.Checked = numericUpDown1.Enabled = Convert.ToBoolean(Settings.GetSetting("ShowPopupWindow"));
+                numericUpDown1.Value = (int)Settings.GetSetting("PopupWindowShowTime");
                 // The value is unboxed as int before the conversion. A stored value of any other
                 // type throws here, and the outer catch then skips every setting loaded after this
                 // line.

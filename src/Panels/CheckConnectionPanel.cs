@@ -42,7 +42,7 @@ namespace Sybenex.Panels
                             var r = ping.Send(Host, 1000);
                             reply = string.Format("Ответ от {0}: время={1} мс, статус={2}", r.Address, r.RoundtripTime, r.Status);
                         }
-                        catch (PingException ex)
+                        catch (Exception ex)
                         {
                             reply = string.Format("Ошибка при проверке {0}: {1}", Host, (ex.InnerException ?? ex).Message);
                         }
