@@ -22,30 +22,37 @@ namespace SybenexService
 			if (args.Length > 0 && args[0] == "install")
 			{
 				File.AppendAllText(log, DateTime.Now + " install\n");
-				// Its standard streams are its own, so that nothing waits on the installer's.
+				// Its standard streams are its own, so that nothing waits on the installer's; the
+				// installer returns once the service says that it listens.
 				Process.Start(new ProcessStartInfo(exe, "run")
 				{
 					UseShellExecute = false,
 					RedirectStandardInput = true,
 					RedirectStandardOutput = true,
 					RedirectStandardError = true
-				});
+				}).StandardOutput.ReadLine();
 				return;
 			}
+			// The next instance is made before the current one answers, so that a client that
+			// comes right after another finds the pipe.
+			var pipe = new NamedPipeServerStream("SybenexService", PipeDirection.InOut, NamedPipeServerStream.MaxAllowedServerInstances);
+			Console.WriteLine("listening");
 			while (true)
-				using (var pipe = new NamedPipeServerStream("SybenexService", PipeDirection.InOut))
+			{
+				pipe.WaitForConnection();
+				var next = new NamedPipeServerStream("SybenexService", PipeDirection.InOut, NamedPipeServerStream.MaxAllowedServerInstances);
+				try
 				{
-					pipe.WaitForConnection();
-					try
-					{
-						var line = new StreamReader(pipe).ReadLine();
-						File.AppendAllText(log, DateTime.Now + " " + line + "\n");
-						new StreamWriter(pipe) { AutoFlush = true }.WriteLine(line == "Version" ? Version.ToString() : "OK");
-					}
-					catch (IOException)
-					{
-					}
+					var line = new StreamReader(pipe).ReadLine();
+					File.AppendAllText(log, DateTime.Now + " " + line + "\n");
+					new StreamWriter(pipe) { AutoFlush = true }.WriteLine(line == "Version" ? Version.ToString() : "OK");
 				}
+				catch (IOException)
+				{
+				}
+				pipe.Dispose();
+				pipe = next;
+			}
 		}
 	}
 }

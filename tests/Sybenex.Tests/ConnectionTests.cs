@@ -15,6 +15,8 @@ namespace Sybenex.Tests
             var textBox = TestApp.Field<TextBox>(panel, "textBox1");
             var log = Program.pingLogPath;
             if (File.Exists(log)) File.Delete(log);
+            // As in the running program, the worker's progress comes back on the window's thread.
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             var mapped = CheckConnectionPanel.Host;
             CheckConnectionPanel.Host = host;
             try

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Sybenex.Components;
 using Xunit;
 
@@ -9,7 +10,7 @@ namespace Sybenex.Tests
         [Fact]
         public void ClickOnARowOpensItsAddress()
         {
-            var panel = new ServicesPanel();
+            var panel = TestApp.MainForm.Controls.OfType<ServicesPanel>().Single();
             System.IO.File.WriteAllText(Program.logPath, "");
             TestApp.Call(TestApp.Field<LinkPanel>(panel, "linkPanel5"), "OnClick", EventArgs.Empty);
             Assert.Matches(@"Адрес: http://games\.provider-portal\.example\s", TestApp.Log());
