@@ -12,6 +12,7 @@ namespace Sybenex.Tests
         public void ArgumentsOpenTheSettingsPanelAtThePosition()
         {
             Settings.SetSetting("MinimizeOnStart", 1, Microsoft.Win32.RegistryValueKind.DWord);
+            Assert.Equal(FormWindowState.Minimized, TestApp.Start().WindowState);
             var form = TestApp.Start("Show", "NoClose", "Settings", "Pos=120:80;;");
             Settings.SetSetting("MinimizeOnStart", 0, Microsoft.Win32.RegistryValueKind.DWord);
             form.Show();

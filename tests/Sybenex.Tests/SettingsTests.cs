@@ -77,6 +77,17 @@ namespace Sybenex.Tests
         }
 
         [Fact]
+        public void ReconnectShowsTheWaitWindowUntilTheLeasesAreRenewed()
+        {
+            TestApp.MainForm.Show();
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            TestApp.Call(TestApp.Field<SettingsPanel>(TestApp.MainForm, "settingsPanel"), "renewNetworkAdapters_Click", null, EventArgs.Empty);
+            Assert.Single(Application.OpenForms.OfType<Sybenex.Forms.HiForm>());
+            Assert.True(TestApp.WaitFor(() => !Application.OpenForms.OfType<Sybenex.Forms.HiForm>().Any()));
+            Assert.DoesNotContain(Application.OpenForms.OfType<PopupWindow>(), p => p.label1.Text.Contains("Код ошибки"));
+        }
+
+        [Fact]
         public void AdapterListShowsThisMachinesInterfaces()
         {
             var panel = new SettingsPanel();
