@@ -1,7 +1,8 @@
 // Stand-in for the privileged service that switches network adapters (a separate program of
 // the product, not in this repository). Put beside Sybenex.exe by the build off Windows.
-// "install" starts it in the background; it then serves the named pipe "SybenexService", one
-// line in and one out: "Version" answers its version, Enable||name and Disable||name answer OK.
+// "install" starts it in the background under the system's mono; it then serves the named pipe
+// "SybenexService", one line in and one out: "Version" answers its version, Enable||name and
+// Disable||name answer OK.
 // Every line it gets, and every install, is recorded in SybenexService.log beside it; no adapter
 // is touched.
 using System;
@@ -23,8 +24,10 @@ namespace SybenexService
 			{
 				File.AppendAllText(log, DateTime.Now + " install\n");
 				// Its standard streams are its own, so that nothing waits on the installer's; the
-				// installer returns once the service says that it listens.
-				Process.Start(new ProcessStartInfo(exe, "run")
+				// installer returns once the service says that it listens. It runs under the
+				// system's mono, not under the runtime copy named Sybenex that may have started the
+				// installer, so that the program's single-instance check never takes it for a copy.
+				Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" run")
 				{
 					UseShellExecute = false,
 					RedirectStandardInput = true,

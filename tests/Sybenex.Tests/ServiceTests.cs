@@ -12,7 +12,8 @@ namespace Sybenex.Tests
     /// </summary>
     public class ServiceTests
     {
-        static readonly string ServiceLog = Path.Combine(Path.GetDirectoryName(typeof(Program).Assembly.Location), "SybenexService.log");
+        static readonly string Folder = Path.GetDirectoryName(typeof(Program).Assembly.Location);
+        static readonly string ServiceLog = Path.Combine(Folder, "SybenexService.log");
 
         static int Installs()
         {
@@ -22,7 +23,8 @@ namespace Sybenex.Tests
         [Fact]
         public void CheckInstallServiceInstallsOnlyWhenTheServiceIsAbsent()
         {
-            Process.Start("pkill", "-f \"SybenexService.exe run\"").WaitForExit();
+            // Ends only the stand-in that runs from this output folder.
+            Process.Start("pkill", "-f \"" + Path.Combine(Folder, "SybenexService.exe") + " run\"").WaitForExit();
             var installs = Installs();
             AdminActions.CheckInstallService();
             Assert.Equal(installs + 1, Installs());
