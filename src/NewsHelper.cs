@@ -97,10 +97,9 @@ namespace Sybenex
                         !IsMyZone(rootNews.Attributes["zone"].InnerText))
                     {
                         Program.AddToLog("Показ новости не требуется: абонент не принадлежит к указанной зоне", "");
-                        // This stores the highest number and ends the run, so later items in this
-                        // range are not shown.
-                        Settings.SetSetting("NewsNumber", news, RegistryValueKind.DWord);
-                        return;
+                        // Only this item is skipped: later items in this range are still shown, and
+                        // the number is stored at the end as for a shown item.
+                        continue;
                     }
                     var newsNode = docNews.SelectSingleNode("root/news");
                     // ShowTime is in seconds; 15 becomes 15000 ms.

@@ -174,6 +174,7 @@ namespace Sybenex
                 myComboBox1.ClearItems();
                 ArrayList list = WMIHelper.GetNICNames();
                 dict.Clear();
+                connectionNames.Clear();
                 // WMI names are matched to interfaces by Description. Entries with no match, or
                 // with an empty Name, are left out of the list. dict is keyed by interface Name,
                 // so a duplicate name throws; the catch below logs it and the list stops at that
@@ -192,7 +193,6 @@ namespace Sybenex
                     };
                     myComboBox1.AddItem(box);
 
-                    // connectionNames is never cleared, so every refresh appends the names again.
                     connectionNames.Add(n.Name);
                 }
             }

@@ -66,8 +66,8 @@ namespace Sybenex
 		private Color cg;
 		
 		/// <summary>
-		/// Replacing the list repaints immediately. Changing items inside the list needs an
-		/// explicit Invalidate.
+		/// Replacing the list scrolls back to the top and repaints immediately. Changing items
+		/// inside the list needs an explicit Invalidate.
 		/// </summary>
 		public List<Line> Lines
 		{
@@ -77,6 +77,7 @@ namespace Sybenex
 			get { return lines; }
 			set {
 				lines = value;
+				scrollPos = 0;
 				this.Invalidate();
 			}
 		}
@@ -267,49 +268,54 @@ namespace Sybenex
 
 				// Рисовать фон?
 				if (AutoTable)
-					gr.FillRectangle(new SolidBrush(t % 2 == 1 ?
-					                                AutoTableColor1 : AutoTableColor2),
-					                 0, topAlign + TopSpace - scrollPos, // Y и X соотвественно
-					                 this.Width, // Длина
-					                 (int)Math.Max(
-					                 Math.Max(s1.Height, s2.Height), s3.Height) // Высота
-					                 + TopSpace // Прибавить текущую высоту
-					                );
+					using (var brush = new SolidBrush(t % 2 == 1 ? AutoTableColor1 : AutoTableColor2))
+						gr.FillRectangle(brush,
+						                 0, topAlign + TopSpace - scrollPos, // Y и X соотвественно
+						                 this.Width, // Длина
+						                 (int)Math.Max(
+						                 Math.Max(s1.Height, s2.Height), s3.Height) // Высота
+						                 + TopSpace // Прибавить текущую высоту
+						                );
 				// Рисовать линии сетки?
 				if (GridLines)
-					gr.DrawLine(new Pen(LinesColor),
-					            0, topAlign + TopSpace - scrollPos, // Расчётное
-					            this.Width, topAlign + TopSpace - scrollPos);
+					using (var pen = new Pen(LinesColor))
+						gr.DrawLine(pen,
+						            0, topAlign + TopSpace - scrollPos, // Расчётное
+						            this.Width, topAlign + TopSpace - scrollPos);
 				
 				// C меняющимся цветом наведение мыши.
 				b1 = new Rectangle(LeftAlign, topAlign + TopSpace - scrollPos
 				                   + TextAlign, (int)s1.Width, (int)s1.Height).
 					Contains(this.PointToClient(Cursor.Position));
 				if (b1)
-					gr.DrawString(lines[t].definition.Text, lines[t].definition.EnterFont,
-					              new SolidBrush(lines[t].definition.EnterColor), LeftAlign,
-					              topAlign + TopSpace - scrollPos + TextAlign);
+					using (var brush = new SolidBrush(lines[t].definition.EnterColor))
+						gr.DrawString(lines[t].definition.Text, lines[t].definition.EnterFont,
+						              brush, LeftAlign,
+						              topAlign + TopSpace - scrollPos + TextAlign);
 				else // Первый обычный
-					gr.DrawString(lines[t].definition.Text, lines[t].definition.Font,
-					              new SolidBrush(lines[t].definition.FontColor), LeftAlign,
-					              topAlign + TopSpace - scrollPos + TextAlign);
+					using (var brush = new SolidBrush(lines[t].definition.FontColor))
+						gr.DrawString(lines[t].definition.Text, lines[t].definition.Font,
+						              brush, LeftAlign,
+						              topAlign + TopSpace - scrollPos + TextAlign);
 				// Второй текст
 				b2 = new Rectangle(leftAlign, topAlign + TopSpace - scrollPos
 				                   + TextAlign, (int)s2.Width, (int)s2.Height).
 					Contains(this.PointToClient(Cursor.Position));
 				if (b2)
 				{
-					gr.DrawString(lines[t].value.Text, lines[t].value.EnterFont,
-					              new SolidBrush(lines[t].value.EnterColor), leftAlign,
-					              topAlign + TopSpace - scrollPos + TextAlign);
+					using (var brush = new SolidBrush(lines[t].value.EnterColor))
+						gr.DrawString(lines[t].value.Text, lines[t].value.EnterFont,
+						              brush, leftAlign,
+						              topAlign + TopSpace - scrollPos + TextAlign);
 					// The tooltip is shown from inside painting, so it reappears on every repaint
 					// while the cursor stays over the value.
 					DrawToolTip(lines[t].value.EnterText);
 				}
 				else
-					gr.DrawString(lines[t].value.Text, lines[t].value.Font,
-					              new SolidBrush(lines[t].value.FontColor), leftAlign,
-					              topAlign + TopSpace - scrollPos + TextAlign);
+					using (var brush = new SolidBrush(lines[t].value.FontColor))
+						gr.DrawString(lines[t].value.Text, lines[t].value.Font,
+						              brush, leftAlign,
+						              topAlign + TopSpace - scrollPos + TextAlign);
 				
 				// A link opens on the paint after the button is released: IsMD is false now, but
 				// IsMD1 still holds the pressed state from the previous paint over this value.
@@ -318,9 +324,9 @@ namespace Sybenex
 				    (!string.IsNullOrEmpty(lines[t].value.Link)) )
 					Utils.OpenLink(lines[t].value.Link); // Ссылка
 				
-				// IsMD1 is only refreshed while the cursor is over the value. A press that starts
-				// elsewhere and is released over the text can therefore still count as a click if
-				// IsMD1 was left true.
+				// IsMD1 is refreshed here while the cursor is over the value, and after the last row
+				// wherever it is, so a press released elsewhere is not taken for a click on a later
+				// hover. A press that starts elsewhere and is released over the text still counts.
 				if (b2)
 					IsMD1 = IsMD; // Проверка, была ли нажата кнопка мыши перед этим
 				
@@ -346,8 +352,9 @@ namespace Sybenex
 					b3 = r3.Contains(this.PointToClient(Cursor.Position));
 
 					// Рисование
-					gr.DrawString(lines[t].button.Text, lines[t].button.Font,
-					              new SolidBrush(lines[t].button.FontColor), n + 1, nt - 1 + TextAlign);
+					using (var brush = new SolidBrush(lines[t].button.FontColor))
+						gr.DrawString(lines[t].button.Text, lines[t].button.Font,
+						              brush, n + 1, nt - 1 + TextAlign);
 					
 					// Проверка на клик
 					if ( (!IsMD) && (IsMD1) && (b3) &&
@@ -366,18 +373,21 @@ namespace Sybenex
 				topAlign += TopSpace +
                     (int)Math.Max(Math.Max(s1.Height, s2.Height), s3.Height);
 			}
+			IsMD1 = IsMD;
 
 			// Рисовать фон до конца окна?
 			if (AutoTable)
-				gr.FillRectangle(new SolidBrush(t % 2 == 1 ? AutoTableColor1 : AutoTableColor2),
-				                 0, topAlign + TopSpace - scrollPos,
-				                 this.Width, this.Height - (topAlign + TopSpace - scrollPos));
+				using (var brush = new SolidBrush(t % 2 == 1 ? AutoTableColor1 : AutoTableColor2))
+					gr.FillRectangle(brush,
+					                 0, topAlign + TopSpace - scrollPos,
+					                 this.Width, this.Height - (topAlign + TopSpace - scrollPos));
 			
 			// НУжно ли рисовать линии?
 			if (GridLines)
-				gr.DrawLine(new Pen(LinesColor),
-				            leftAlign - LeftAlign, TopAlign + TopSpace,
-				            leftAlign - LeftAlign, this.Height - TopAlign);
+				using (var pen = new Pen(LinesColor))
+					gr.DrawLine(pen,
+					            leftAlign - LeftAlign, TopAlign + TopSpace,
+					            leftAlign - LeftAlign, this.Height - TopAlign);
 
 			// Изменение ручки мыши
 			if ((is_HandShow) && (this.Cursor == cur_Def))
@@ -438,11 +448,11 @@ namespace Sybenex
 			base.OnMouseDown(e);
 
 			// Если нажатие левой кнопкой на ползунке то запомнить
-			if ((e.Button == MouseButtons.Left) &&
+			if ((e.Button == MouseButtons.Left) && (this.h >= this.Height) &&
 				new Rectangle(this.Width - 13, 2 + scrollPos, 8,
 				this.Height - (4 + (this.h - this.Height)))
 				.Contains(this.PointToClient(Cursor.Position)))
-				mea = e;
+				mea = new MouseEventArgs(e.Button, e.Clicks, e.X, e.Y - scrollPos, e.Delta); // Y less scrollPos: the drag moves on from here
 
 			this.Invalidate(); // Убрать мусор
 		}

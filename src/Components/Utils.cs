@@ -119,8 +119,13 @@ namespace Sybenex.Components
 			          	RedirectStandardError = true,
 			          	StandardOutputEncoding = System.Text.Encoding.GetEncoding("cp866")
 			          };
-			var pr = new Process { StartInfo = psi };
+			// The output is drained, so that the command never blocks on a full pipe, and the
+			// process is released once it has exited and its output has ended.
+			var pr = new Process { StartInfo = psi, EnableRaisingEvents = true };
+			pr.Exited += (sender, e) => { pr.WaitForExit(); pr.Dispose(); };
 			pr.Start();
+			pr.BeginOutputReadLine();
+			pr.BeginErrorReadLine();
 		}
 		
 		public static int GetIPInt(string str)
@@ -202,6 +207,7 @@ namespace Sybenex.Components
 			pw.FormClosing += (sender, e) =>
 			{
 				PopupShown--;
+				pws.Remove(pw);
 				int index = pw.index;
     			foreach(PopupWindow p in pws)
     				p.Down(index);
@@ -209,7 +215,7 @@ namespace Sybenex.Components
 			pw.timer1.Start();
 			pw.TopMost = true;
 			pw.Show();
-			// Closed windows stay in this list, so they too still receive Down calls.
+			// A window leaves this list as it closes, so only open ones receive Down calls.
 			pws.Add(pw);
 		}
 		

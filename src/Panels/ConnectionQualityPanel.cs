@@ -11,7 +11,7 @@ namespace Sybenex.Panels
 {
     public partial class ConnectionQualityPanel : UserControl
     {
-        int i;
+        long i;
         DateTime startTime = DateTime.Now;
 
         public ConnectionQualityPanel()
@@ -21,6 +21,8 @@ namespace Sybenex.Panels
 
         private void button1_Click(object sender, EventArgs e)
         {
+            // One run at a time: the runs share the byte count and the start time.
+            button1.Enabled = false;
             var backgroundWorker1 = new BackgroundWorker();
             backgroundWorker1.DoWork += (o, args) =>
             {
@@ -43,6 +45,17 @@ namespace Sybenex.Panels
             };
             backgroundWorker1.RunWorkerAsync();
             var tm = new Timer{Interval = 1000, Enabled = true};
+            backgroundWorker1.RunWorkerCompleted += (o, args) =>
+            {
+                button1.Enabled = true;
+                // With no bytes received the timer below would wait for them for ever.
+                if (i == 0) tm.Stop();
+                if (args.Error != null)
+                {
+                    label2.Text = args.Error.Message;
+                    Program.AddToLog(string.Format("Ошибка при проверке скорости: {0}", args.Error.Message), "Error: ");
+                }
+            };
 
             tm.Tick += (o, args) =>
             {

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -47,7 +48,8 @@ namespace Sybenex.Panels
 			Timer tmr = new Timer()
 			{
                 Interval = 20,
-				Enabled = (!this.DesignMode) && (!Program.LowAnimation)
+				// DesignMode is not yet set in a constructor; the designer is told by the usage mode
+				Enabled = (LicenseManager.UsageMode != LicenseUsageMode.Designtime) && (!Program.LowAnimation)
 			};
 			
 			// Every 20 ms tick moves the highlight 1 px. It runs from -50 until it passes Width +
@@ -78,7 +80,7 @@ namespace Sybenex.Panels
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			// Skips all drawing while the main form is hidden, so the timer costs nothing then.
-			if (!Program.MainForm.Visible) return;
+			if (!this.DesignMode && !Program.MainForm.Visible) return;
 			
 			// Рисование
 			Graphics gr = e.Graphics;
@@ -87,18 +89,20 @@ namespace Sybenex.Panels
 			Rectangle r1 = new Rectangle(0, 0, this.Width, 13);
 			
 			// Заливка
-			gr.FillRectangle(new SolidBrush(Color.FromArgb(48, 157, 1)), r1);
+			using (var brush = new SolidBrush(Color.FromArgb(48, 157, 1)))
+				gr.FillRectangle(brush, r1);
 			
 			// Полоса
-			gr.FillRectangle(new HatchBrush(HatchStyle.DarkUpwardDiagonal,
-                               Color.FromArgb(38, 126, 1), Color.Transparent), r1);
+			using (var brush = new HatchBrush(HatchStyle.DarkUpwardDiagonal,
+                               Color.FromArgb(38, 126, 1), Color.Transparent))
+				gr.FillRectangle(brush, r1);
 			
 			// Бриллиантовая полоса
-			gr.FillRectangle(new LinearGradientBrush(
+			using (var brush = new LinearGradientBrush(
                                new Rectangle(0, 0, Width, 6),
                                Color.Transparent, Color.FromArgb(75, 255, 255, 255),
-                               LinearGradientMode.Vertical)
-			                 , new Rectangle(0, 0, Width, 6));
+                               LinearGradientMode.Vertical))
+				gr.FillRectangle(brush, new Rectangle(0, 0, Width, 6));
 			
 			// The sweep is drawn only when animations are on, matching the timer's Enabled
 			// condition.
@@ -110,14 +114,14 @@ namespace Sybenex.Panels
 				// from i back to transparent, so the brightest edge sits at x = i.
 				Rectangle r3 = new Rectangle(i, 0, 50, 13);
 				
-				gr.FillRectangle(new LinearGradientBrush(r2,
+				using (var brush = new LinearGradientBrush(r2,
                                Color.Transparent, Color.FromArgb(100, Color.White),
-        	                   LinearGradientMode.Horizontal)
-				                 , r2);
-				gr.FillRectangle(new LinearGradientBrush(r3,
+        	                   LinearGradientMode.Horizontal))
+					gr.FillRectangle(brush, r2);
+				using (var brush = new LinearGradientBrush(r3,
                                Color.FromArgb(100, Color.White), Color.Transparent,
-                               LinearGradientMode.Horizontal)
-				                 , r3);
+                               LinearGradientMode.Horizontal))
+					gr.FillRectangle(brush, r3);
 			}
 			
 			base.OnPaint(e);

@@ -7,8 +7,8 @@ using Xunit;
 namespace Sybenex.Tests
 {
     /// <summary>
-    /// Against the server stand-in's news: items 1 to 3, item 2 for every zone, item 3 for zones
-    /// "1..5,!3"; in test mode one item with the zone "x".
+    /// Against the server stand-in's news: items 1 to 4, item 3 for zones "1..5,!3", the others
+    /// for every zone; in test mode one item with the zone "x".
     /// </summary>
     public class NewsTests
     {
@@ -39,11 +39,11 @@ namespace Sybenex.Tests
         public void ShowsTheTwoNewestItemsOfTheZoneAndStoresTheNumber()
         {
             var shown = LoadNews(4);
-            Assert.Equal(new[] { "Тариф «Домашний 200» для всех абонентов.", "Акция для зон с 1 по 5, кроме третьей." }, shown);
-            Assert.Equal(3, Settings.GetSetting("NewsNumber"));
-            Assert.Equal("Sybenex - Акция", Popups()[1].Text);
-            Assert.Equal("http://www.isp-portal.example/action", Popups()[1].Link);
-            Assert.Equal("http://www.isp-portal.example/tariffs", Popups()[0].Link);
+            Assert.Equal(new[] { "Акция для зон с 1 по 5, кроме третьей.", "Плановые работы в ночь на субботу." }, shown);
+            Assert.Equal(4, Settings.GetSetting("NewsNumber"));
+            Assert.Equal("Sybenex - Акция", Popups()[0].Text);
+            Assert.Equal("http://www.isp-portal.example/action", Popups()[0].Link);
+            Assert.Equal("http://www.isp-portal.example/news/4", Popups()[1].Link);
 
             ClosePopups();
             NewsHelper.LoadNews();
@@ -51,10 +51,10 @@ namespace Sybenex.Tests
         }
 
         [Fact]
-        public void ExcludedZoneEndsTheRunAndStillStoresTheNumber()
+        public void ExcludedZoneSkipsOnlyThatItemAndStoresTheNumber()
         {
-            Assert.Equal(new[] { "Тариф «Домашний 200» для всех абонентов." }, LoadNews(3));
-            Assert.Equal(3, Settings.GetSetting("NewsNumber"));
+            Assert.Equal(new[] { "Плановые работы в ночь на субботу." }, LoadNews(3));
+            Assert.Equal(4, Settings.GetSetting("NewsNumber"));
         }
 
         [Fact]
