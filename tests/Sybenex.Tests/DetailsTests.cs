@@ -49,7 +49,7 @@ namespace Sybenex.Tests
             Assert.Null(DetailsPanel.DownloadFile("http://news.example/monitor/news/404.xml"));
             Assert.NotNull(DetailsPanel.DownloadFile("http://news.example/monitor/news/info.xml"));
         }
-    
+
         /// <summary>
         /// The account's panel, shown in the main window and painted.
         /// </summary>
