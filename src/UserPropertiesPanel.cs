@@ -21,13 +21,13 @@ namespace Sybenex
 		private Rectangle cRectangle = new Rectangle(0, 0, 0, 0);
 		private Boolean IsInControl;
 		public int scrollPos; // Позиция ползунка
-		private int h; // весь объём текста окна
-		private MouseEventArgs mea; // Нажатие на ползунке
-		private Boolean IsMD; // Кнопка мыши нажата
-		private Boolean IsMD1; // Кнопка мыши была нажата до этого
-		private Boolean IsMHover; // Курсор находится над панелью
+		private int contentHeight; // весь объём текста окна
+		private MouseEventArgs thumbGrab; // Нажатие на ползунке
+		private Boolean IsMouseDown; // Кнопка мыши нажата
+		private Boolean WasMouseDown; // Кнопка мыши была нажата до этого
+		private Boolean IsMouseHover; // Курсор находится над панелью
 		public ToolTip toolTip1; // Компонент ToolTip1 из InitializeComponent
-		private int bw;
+		private int leftAlignment;
 		private System.ComponentModel.IContainer components = null;
 		
 		public UserPropertiesPanel()
@@ -55,15 +55,15 @@ namespace Sybenex
 			// Положение текста по вертикали
 			TextAlign = 0;
 		}
-		private int bx;
-		private int bz;
-		private int ca;
-		private Boolean cb;
-		private int cc;
-		private Color cd;
-		private Color ce;
-		private Boolean cf;
-		private Color cg;
+		private int topAlignment;
+		private int space;
+		private int topSpace;
+		private Boolean autoTable;
+		private int textAlignment;
+		private Color autoTableColor1;
+		private Color autoTableColor2;
+		private Boolean gridLines;
+		private Color linesColor;
 		
 		/// <summary>
 		/// Replacing the list scrolls back to the top and repaints immediately. Changing items
@@ -88,9 +88,9 @@ namespace Sybenex
 			 * свойство "лефт", умеет меняется извне
 			 * ---------------------------------------------------- */
 			set {
-				this.bw = value;
+				this.leftAlignment = value;
 			}
-			get { return bw; }
+			get { return leftAlignment; }
 		}
 		
 		public int TopAlign
@@ -98,9 +98,9 @@ namespace Sybenex
 			/* ----------------------------------------------------
 			 * свойство "верх", умеет меняется извне
 			 * ---------------------------------------------------- */
-			get { return bx; }
+			get { return topAlignment; }
 			set {
-				bx = value;
+				topAlignment = value;
 			}
 		}
 		
@@ -110,9 +110,9 @@ namespace Sybenex
 			 * свойство "пространство", умеет меняется извне
 			 * ---------------------------------------------------- */
 			set {
-				bz = value;
+				space = value;
 			}
-			get { return bz; }
+			get { return space; }
 		}
 		
 		public int TopSpace
@@ -121,9 +121,9 @@ namespace Sybenex
 			 * свойство "верх пространство", умеет меняется извне
 			 * ---------------------------------------------------- */
 			set {
-				ca = value;
+				topSpace = value;
 			}
-			get { return ca; }
+			get { return topSpace; }
 		}
 		
 		public Boolean AutoTable
@@ -132,9 +132,9 @@ namespace Sybenex
 			 * свойство "автотаблица", умеет меняется извне
 			 * ---------------------------------------------------- */
 			set {
-				cb = value;
+				autoTable = value;
 			}
-			get { return cb; }
+			get { return autoTable; }
 		}
 		
 		public int TextAlign
@@ -143,9 +143,9 @@ namespace Sybenex
 			 * свойство "положение текста по вертикали", умеет меняется извне
 			 * ---------------------------------------------------- */
 			set {
-				cc = value;
+				textAlignment = value;
 			}
-			get { return cc; }
+			get { return textAlignment; }
 		}
 		
 		public Color AutoTableColor1
@@ -154,9 +154,9 @@ namespace Sybenex
 			 * свойство "автотаблица цвет 1", умеет меняется извне
 			 * ---------------------------------------------------- */
 			set {
-				cd = value;
+				autoTableColor1 = value;
 			}
-			get { return cd; }
+			get { return autoTableColor1; }
 		}
 		
 		public Color AutoTableColor2
@@ -165,9 +165,9 @@ namespace Sybenex
 			 * свойство "автотаблица цвет 2", умеет меняется извне
 			 * ---------------------------------------------------- */
 			set {
-				ce = value;
+				autoTableColor2 = value;
 			}
-			get { return ce; }
+			get { return autoTableColor2; }
 		}
 		
 		public Boolean GridLines
@@ -176,9 +176,9 @@ namespace Sybenex
 			 * свойство "линии сетки", умеет меняется извне
 			 * ---------------------------------------------------- */
 			set {
-				cf = value;
+				gridLines = value;
 			}
-			get { return cf; }
+			get { return gridLines; }
 		}
 		
 		public Color LinesColor
@@ -187,9 +187,9 @@ namespace Sybenex
 			 * свойство "цвет линий", умеет меняется извне
 			 * ---------------------------------------------------- */
 			set {
-				cg = value;
+				linesColor = value;
 			}
-			get { return cg; }
+			get { return linesColor; }
 		}
 		
 		protected override void OnPaint(PaintEventArgs e)
@@ -221,11 +221,8 @@ namespace Sybenex
 			 * ---------------------------------------------------- */
 			int leftAlign = 0; // Через сколько выводить
 			
-			// Курсоры
-			Cursor cur_Def = Cursors.Default, cur_Hand = Cursors.Hand;
-
 			// Если да то показ ручки
-			Boolean is_HandShow = false;
+			Boolean isHandShown = false;
 			
 			// Если нету то создать
 			if (lines == null) lines = new List<Line>();
@@ -234,15 +231,15 @@ namespace Sybenex
 			gr.TextRenderingHint = TextRenderingHint.ClearTypeGridFit;
 			
 			// Расчёт первое
-			int temp_LeftAlign;
+			int rowLeftAlign;
 			foreach (Line l in lines)
 			{
 				// First pass, which sets the x of the value column: the widest definition plus
 				// LeftAlign plus Space. For example, a widest label of 80 px with LeftAlign 2 and
 				// Space 10 puts every value at x = 92.
-				temp_LeftAlign = (int)gr.MeasureString(l.definition.Text, l.definition.Font).Width + LeftAlign + Space;
-				if (leftAlign < temp_LeftAlign)
-					leftAlign = temp_LeftAlign;
+				rowLeftAlign = (int)gr.MeasureString(l.definition.Text, l.definition.Font).Width + LeftAlign + Space;
+				if (leftAlign < rowLeftAlign)
+					leftAlign = rowLeftAlign;
 			}
 
 			int topAlign = TopAlign;
@@ -257,8 +254,8 @@ namespace Sybenex
 			for (; t < lines.Count; t++)
 			{
 				SizeF s1, s2, s3;
-				Boolean b1, b2, b3;
-				int n, nt;
+				Boolean overDefinition, overValue, overButton;
+				int buttonLeft, buttonTop;
 				Rectangle r3;
 				
 				// Размер текста
@@ -284,10 +281,10 @@ namespace Sybenex
 						            this.Width, topAlign + TopSpace - scrollPos);
 				
 				// C меняющимся цветом наведение мыши.
-				b1 = new Rectangle(LeftAlign, topAlign + TopSpace - scrollPos
+				overDefinition = new Rectangle(LeftAlign, topAlign + TopSpace - scrollPos
 				                   + TextAlign, (int)s1.Width, (int)s1.Height).
 					Contains(this.PointToClient(Cursor.Position));
-				if (b1)
+				if (overDefinition)
 					using (var brush = new SolidBrush(lines[t].definition.EnterColor))
 						gr.DrawString(lines[t].definition.Text, lines[t].definition.EnterFont,
 						              brush, LeftAlign,
@@ -298,10 +295,10 @@ namespace Sybenex
 						              brush, LeftAlign,
 						              topAlign + TopSpace - scrollPos + TextAlign);
 				// Второй текст
-				b2 = new Rectangle(leftAlign, topAlign + TopSpace - scrollPos
+				overValue = new Rectangle(leftAlign, topAlign + TopSpace - scrollPos
 				                   + TextAlign, (int)s2.Width, (int)s2.Height).
 					Contains(this.PointToClient(Cursor.Position));
-				if (b2)
+				if (overValue)
 				{
 					using (var brush = new SolidBrush(lines[t].value.EnterColor))
 						gr.DrawString(lines[t].value.Text, lines[t].value.EnterFont,
@@ -317,26 +314,28 @@ namespace Sybenex
 						              brush, leftAlign,
 						              topAlign + TopSpace - scrollPos + TextAlign);
 				
-				// A link opens on the paint after the button is released: IsMD is false now, but
-				// IsMD1 still holds the pressed state from the previous paint over this value.
-				// This test must run before IsMD1 is updated below, or the release is never seen.
-				if ( (!IsMD) && (IsMD1) && (b2 != false) &&
+				// A link opens on the paint after the button is released: IsMouseDown is false now,
+				// but WasMouseDown still holds the pressed state from the previous paint over this
+				// value. This test must run before WasMouseDown is updated below, or the release is
+				// never seen.
+				if ( (!IsMouseDown) && (WasMouseDown) && (overValue) &&
 				    (!string.IsNullOrEmpty(lines[t].value.Link)) )
 					Utils.OpenLink(lines[t].value.Link); // Ссылка
 				
-				// IsMD1 is refreshed here while the cursor is over the value, and after the last row
-				// wherever it is, so a press released elsewhere is not taken for a click on a later
-				// hover. A press that starts elsewhere and is released over the text still counts.
-				if (b2)
-					IsMD1 = IsMD; // Проверка, была ли нажата кнопка мыши перед этим
+				// WasMouseDown is refreshed here while the cursor is over the value, and after the
+				// last row wherever it is, so a press released elsewhere is not taken for a click on
+				// a later hover. A press that starts elsewhere and is released over the text still
+				// counts.
+				if (overValue)
+					WasMouseDown = IsMouseDown; // Проверка, была ли нажата кнопка мыши перед этим
 				
 				// Изменение cursor
-				if ( (b2) && (!string.IsNullOrEmpty(lines[t].value.Link)) )
-					is_HandShow = true;
+				if ( (overValue) && (!string.IsNullOrEmpty(lines[t].value.Link)) )
+					isHandShown = true;
 
-				// Only mea (a drag in progress) keeps IsDown; without a drag every row is reset on
-				// each paint.
-				if (mea == null)
+				// Only thumbGrab (a drag in progress) keeps IsDown; without a drag every row is reset
+				// on each paint.
+				if (thumbGrab == null)
                     lines[t].IsDown = false;
 
 				// Третий как ссылка
@@ -344,36 +343,36 @@ namespace Sybenex
 				{
 					// The button text starts 3 px right of the value text, and its hit box is 4 px
 					// wider than the text.
-					n = (int)(leftAlign + s2.Width + 3); // Через сколько
-					nt = topAlign + TopSpace - scrollPos + 1; // Расчётное
+					buttonLeft = (int)(leftAlign + s2.Width + 3); // Через сколько
+					buttonTop = topAlign + TopSpace - scrollPos + 1; // Расчётное
 
 					// Панель, рисующаяся над кнопкой
-					r3 = new Rectangle(n, nt + 1 + TextAlign, (int)s3.Width + 4, (int)s3.Height);
-					b3 = r3.Contains(this.PointToClient(Cursor.Position));
+					r3 = new Rectangle(buttonLeft, buttonTop + 1 + TextAlign, (int)s3.Width + 4, (int)s3.Height);
+					overButton = r3.Contains(this.PointToClient(Cursor.Position));
 
 					// Рисование
 					using (var brush = new SolidBrush(lines[t].button.FontColor))
 						gr.DrawString(lines[t].button.Text, lines[t].button.Font,
-						              brush, n + 1, nt - 1 + TextAlign);
+						              brush, buttonLeft + 1, buttonTop - 1 + TextAlign);
 					
 					// Проверка на клик
-					if ( (!IsMD) && (IsMD1) && (b3) &&
+					if ( (!IsMouseDown) && (WasMouseDown) && (overButton) &&
 					    (!string.IsNullOrEmpty(lines[t].button.Link)) )
 						Utils.OpenLink(lines[t].button.Link); // Ссылка
 
 					// Проверка, была ли нажата кнопка мыши перед этим
-					if (b3) IsMD1 = IsMD;
+					if (overButton) WasMouseDown = IsMouseDown;
 
 					// Изменение cursor
-					if ( (b3) && (!string.IsNullOrEmpty(lines[t].button.Link)) )
-						is_HandShow = true;
+					if ( (overButton) && (!string.IsNullOrEmpty(lines[t].button.Link)) )
+						isHandShown = true;
 				}
 
 				// Следующая строка
 				topAlign += TopSpace +
                     (int)Math.Max(Math.Max(s1.Height, s2.Height), s3.Height);
 			}
-			IsMD1 = IsMD;
+			WasMouseDown = IsMouseDown;
 
 			// Рисовать фон до конца окна?
 			if (AutoTable)
@@ -390,10 +389,10 @@ namespace Sybenex
 					            leftAlign - LeftAlign, this.Height - TopAlign);
 
 			// Изменение ручки мыши
-			if ((is_HandShow) && (this.Cursor == cur_Def))
-				this.Cursor = cur_Hand;
-			else if ((!is_HandShow) && (this.Cursor == cur_Hand))
-				this.Cursor = cur_Def;
+			if ((isHandShown) && (this.Cursor == Cursors.Default))
+				this.Cursor = Cursors.Hand;
+			else if ((!isHandShown) && (this.Cursor == Cursors.Hand))
+				this.Cursor = Cursors.Default;
 
 			// Возвращение высоты выведенного текста
 			return topAlign;
@@ -416,15 +415,15 @@ namespace Sybenex
 		}
 
 		/// <summary>
-		/// h is taken from the last paint, so the mouse handlers always work with the height of
-		/// what was last drawn. Nothing is drawn when the content fits.
+		/// contentHeight is taken from the last paint, so the mouse handlers always work with the
+		/// height of what was last drawn. Nothing is drawn when the content fits.
 		/// </summary>
 		private void DrawScroll(Graphics gr, int height)
 		{
 			/* ----------------------------------------------------
 			 * вывод ползунка и расчёт
 			 * ---------------------------------------------------- */
-			h = height;
+			contentHeight = height;
 			if (height < this.Height) return; // Если всё помещается в окно
 
 			// Бордюр для ползунка
@@ -443,16 +442,16 @@ namespace Sybenex
 			 * нажатие
 			 * ---------------------------------------------------- */
 			if (e.Button == MouseButtons.Left)
-				IsMD = true;
+				IsMouseDown = true;
 			
 			base.OnMouseDown(e);
 
 			// Если нажатие левой кнопкой на ползунке то запомнить
-			if ((e.Button == MouseButtons.Left) && (this.h >= this.Height) &&
+			if ((e.Button == MouseButtons.Left) && (this.contentHeight >= this.Height) &&
 				new Rectangle(this.Width - 13, 2 + scrollPos, 8,
-				this.Height - (4 + (this.h - this.Height)))
+				this.Height - (4 + (this.contentHeight - this.Height)))
 				.Contains(this.PointToClient(Cursor.Position)))
-				mea = new MouseEventArgs(e.Button, e.Clicks, e.X, e.Y - scrollPos, e.Delta); // Y less scrollPos: the drag moves on from here
+				thumbGrab = new MouseEventArgs(e.Button, e.Clicks, e.X, e.Y - scrollPos, e.Delta); // Y less scrollPos: the drag moves on from here
 
 			this.Invalidate(); // Убрать мусор
 		}
@@ -465,26 +464,27 @@ namespace Sybenex
 			base.OnMouseWheel(e);
 
 			// Сброс наведения мыши
-			if (IsMHover)
+			if (IsMouseHover)
 			{
-				IsMHover = false;
+				IsMouseHover = false;
 				this.Invalidate(); // Отобразить
 			}
 
 			// Если всё помещается в окно то не прокручивать
-			if (this.h < this.Height) return;
+			if (this.contentHeight < this.Height) return;
 
 			// One standard wheel notch (Delta 120) scrolls 12 px. A Delta under 10 in size gives 0
 			// and is ignored.
 			int step = e.Delta / 10; // Шаг
 			if (step == 0) return; // Если центр не сдвигается значит ничего не надо отображать
 
-			int rd = scrollPos - step; // Временные данные
-			// Clamps scrollPos to 0 .. h - Height, so the thumb bottom never passes Height - 4.
-			scrollPos = rd < 0 ? 0 :
-				rd + this.Height - (4 + (this.h - this.Height))
+			int newScrollPos = scrollPos - step; // Временные данные
+			// Clamps scrollPos to 0 .. contentHeight - Height, so the thumb bottom never passes
+			// Height - 4.
+			scrollPos = newScrollPos < 0 ? 0 :
+				newScrollPos + this.Height - (4 + (this.contentHeight - this.Height))
 				> (this.Height - 4) ? // Чтобы не выходило за пределы окна
-				(this.Height - 4) - (this.Height - (4 + (this.h - this.Height))) : rd;
+				(this.Height - 4) - (this.Height - (4 + (this.contentHeight - this.Height))) : newScrollPos;
 			
 			this.Invalidate(); // Убрать мусор
 		}
@@ -495,10 +495,11 @@ namespace Sybenex
 			 * Отжимание кнопки мыши
 			 * ---------------------------------------------------- */
 			if (e.Button == MouseButtons.Left)
-				IsMD = false;
+				IsMouseDown = false;
 			base.OnMouseUp(e);
-			// Clearing mea ends any thumb drag and lets the next paint reset IsDown on every row.
-			mea = null; // Убрать мусор
+			// Clearing thumbGrab ends any thumb drag and lets the next paint reset IsDown on every
+			// row.
+			thumbGrab = null; // Убрать мусор
 			this.Invalidate();
 		}
 
@@ -513,15 +514,15 @@ namespace Sybenex
 			CheckInvalidate();
 
 			// Если ползунок не захвачен то выйти
-			if (mea == null) return;
+			if (thumbGrab == null) return;
 			
 			// Временные данные
-			int tm = this.PointToClient(Cursor.Position).Y - mea.Y;
+			int newScrollPos = this.PointToClient(Cursor.Position).Y - thumbGrab.Y;
 
 			// The thumb top follows the cursor minus the grab offset, with the same clamp as the
 			// wheel.
-			scrollPos = tm < 0 ? 0 : tm + this.Height - (4 + (this.h - this.Height)) > this.Height - 4 ?
-				(this.Height - 4) - (this.Height - (4 + (this.h - this.Height))) : tm;
+			scrollPos = newScrollPos < 0 ? 0 : newScrollPos + this.Height - (4 + (this.contentHeight - this.Height)) > this.Height - 4 ?
+				(this.Height - 4) - (this.Height - (4 + (this.contentHeight - this.Height))) : newScrollPos;
 			
 			this.Invalidate(); // Убрать мусор
 		}

@@ -76,7 +76,7 @@ namespace Sybenex.Tests
         public void ThumbDragsFromWhereItIsAndANewListStartsAtTheTop()
         {
             var panel = ShownPanel("sidorov", "123456");
-            var overflow = TestApp.Field<int>(panel, "h") - panel.Height;
+            var overflow = TestApp.Field<int>(panel, "contentHeight") - panel.Height;
             Assert.True(overflow > 10);
             for (var n = 0; n < 10; n++)
                 Mouse(panel, "OnMouseWheel", 100, 100, -120);
@@ -107,7 +107,7 @@ namespace Sybenex.Tests
             using (var g = panel.CreateGraphics())
                 left = panel.Lines.Max(l => (int)g.MeasureString(l.definition.Text, l.definition.Font).Width) + panel.LeftAlign + panel.Space;
             // The third row's value links to the tariffs.
-            int y = TestApp.Field<int>(panel, "h") * 5 / 6, opened = Opened();
+            int y = TestApp.Field<int>(panel, "contentHeight") * 5 / 6, opened = Opened();
             Mouse(panel, "OnMouseDown", left + 5, y);
             Mouse(panel, "OnMouseUp", left + 5, y);
             Assert.Equal(opened + 1, Opened());
