@@ -12,24 +12,24 @@ namespace Sybenex.Panels
 
 		#region Строка (анимация)
 		// Включено или выключено?
-		private bool en = false;
+		private bool sweeping = false;
 
 		// Случайный выбор включения анимации
-		private bool bv;
+		private bool isRandom;
 		public bool IsRandom
 		{
 			set
 			{
-				bv = value;
+				isRandom = value;
 			}
 			get
 			{
-				return bv;
+				return isRandom;
 			}
 		}
 		
 		// Местоположение
-		private int i = -50;
+		private int position = -50;
 		#endregion
 
 		public UpPanel()
@@ -55,11 +55,11 @@ namespace Sybenex.Panels
 			// Every 20 ms tick moves the highlight 1 px. It runs from -50 until it passes Width +
 			// 50, so at the designed width of 594 a sweep lasts 695 ticks, about 14 s.
 			tmr.Tick += (sender, e) => {
-				if (en)
+				if (sweeping)
 				{
 					// Вкл.
-					if (i > this.Width + 50) en = false;
-					else i++;
+					if (position > this.Width + 50) sweeping = false;
+					else position++;
 					
 					this.Invalidate();
 				}
@@ -68,10 +68,10 @@ namespace Sybenex.Panels
 					// Вык.
 					if ( (rnd.Next(500) == 0) || (!IsRandom) )
 					{
-						en = true;
+						sweeping = true;
 						// Reset to -50 so that both halves of the highlight start off the left
 						// edge.
-						i = -50;
+						position = -50;
 					}
 				}
 			};
@@ -109,10 +109,10 @@ namespace Sybenex.Panels
 			if (!Program.LowAnimation)
 			{
 				// Анимация
-				Rectangle r2 = new Rectangle(i-50, 0, 50, 13);
-				// The highlight is 100 px wide: r2 brightens from transparent towards i, r3 fades
-				// from i back to transparent, so the brightest edge sits at x = i.
-				Rectangle r3 = new Rectangle(i, 0, 50, 13);
+				Rectangle r2 = new Rectangle(position-50, 0, 50, 13);
+				// The highlight is 100 px wide: r2 brightens from transparent towards position, r3 fades
+				// from position back to transparent, so the brightest edge sits at x = position.
+				Rectangle r3 = new Rectangle(position, 0, 50, 13);
 				
 				using (var brush = new LinearGradientBrush(r2,
                                Color.Transparent, Color.FromArgb(100, Color.White),
