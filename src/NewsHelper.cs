@@ -147,32 +147,31 @@ namespace Sybenex
             if (str.Contains("-1") || (str.Trim() == "all"))
                 return true;
 
-            var rs = str.Trim();
-            var sepS = rs.Split(new[] {","}, StringSplitOptions.RemoveEmptyEntries);
+            var entries = str.Trim().Split(new[] {","}, StringSplitOptions.RemoveEmptyEntries);
 
-            var trueArr = new List<Tuple<int, int>>();
-            var falseArr = new List<Tuple<int, int>>();
-            foreach (var t in sepS)
+            var included = new List<Tuple<int, int>>();
+            var excluded = new List<Tuple<int, int>>();
+            foreach (var t in entries)
             {
-                var ss = t.Trim();
-                var isFalse = ss.StartsWith("!");
-                if (isFalse)
-                    ss = ss.Substring(1);
+                var entry = t.Trim();
+                var isExcluded = entry.StartsWith("!");
+                if (isExcluded)
+                    entry = entry.Substring(1);
 
-                if (ss.Contains(".."))
+                if (entry.Contains(".."))
                 {
                     try
                     {
-                        var rest = ss.Split(new[] {".."}, StringSplitOptions.RemoveEmptyEntries);
-                        int res = int.Parse(rest[0]), res2 = int.Parse(rest[1]);
+                        var ends = entry.Split(new[] {".."}, StringSplitOptions.RemoveEmptyEntries);
+                        int first = int.Parse(ends[0]), last = int.Parse(ends[1]);
                         // Ends are ordered, so "5..1" equals "1..5".
-                        var range = Tuple.Create(Math.Min(res, res2), Math.Max(res, res2));
-                        if (isFalse)
+                        var range = Tuple.Create(Math.Min(first, last), Math.Max(first, last));
+                        if (isExcluded)
                         {
-                            falseArr.Add(range);
+                            excluded.Add(range);
                         } else
                         {
-                            trueArr.Add(range);
+                            included.Add(range);
                         }
                     }
                     catch
@@ -186,14 +185,14 @@ namespace Sybenex
                 {
                     try
                     {
-                        var value = int.Parse(ss);
-                        if (isFalse)
+                        var value = int.Parse(entry);
+                        if (isExcluded)
                         {
-                            falseArr.Add(Tuple.Create(value, value));
+                            excluded.Add(Tuple.Create(value, value));
                         }
                         else
                         {
-                            trueArr.Add(Tuple.Create(value, value));
+                            included.Add(Tuple.Create(value, value));
                         }
                     }
                     catch
@@ -204,17 +203,17 @@ namespace Sybenex
 
             }
 
-            foreach (var t in falseArr)
+            foreach (var t in excluded)
             {
                 if (Program.zone >= t.Item1 && Program.zone <= t.Item2)
                     return false;
             }
-            foreach (var t in trueArr)
+            foreach (var t in included)
             {
                 if (Program.zone >= t.Item1 && Program.zone <= t.Item2)
                     return true;
             }
-            return trueArr.Count == 0;
+            return included.Count == 0;
         }
     }
 }
