@@ -11,7 +11,7 @@ namespace Sybenex.Panels
 {
     public partial class ConnectionQualityPanel : UserControl
     {
-        long i;
+        long bytesReceived;
         DateTime startTime = DateTime.Now;
 
         public ConnectionQualityPanel()
@@ -28,7 +28,7 @@ namespace Sybenex.Panels
             {
                 // Both the byte count and the start time are reset at the start of each run,
                 // because the timer reads them to compute the rate.
-                i = 0;
+                bytesReceived = 0;
                 var buff = new byte[1048576];
                 startTime = DateTime.Now;
                 var fileReq = (HttpWebRequest) WebRequest.Create("http://www.isp-portal.example:4444/");
@@ -39,7 +39,7 @@ namespace Sybenex.Panels
                         while (DateTime.Now.Subtract(startTime).TotalMilliseconds < 20000)
                         {
 
-                            i += responseStream.Read(buff, 0, buff.Length);
+                            bytesReceived += responseStream.Read(buff, 0, buff.Length);
                         }
                 }
             };
@@ -49,7 +49,7 @@ namespace Sybenex.Panels
             {
                 button1.Enabled = true;
                 // With no bytes received the timer below would wait for them for ever.
-                if (i == 0) tm.Stop();
+                if (bytesReceived == 0) tm.Stop();
                 if (args.Error != null)
                 {
                     label2.Text = args.Error.Message;
@@ -60,19 +60,19 @@ namespace Sybenex.Panels
             tm.Tick += (o, args) =>
             {
                 // No rate is shown until the first bytes arrive.
-                if (i == 0) return;
+                if (bytesReceived == 0) return;
                 double t = DateTime.Now.Subtract(startTime).TotalMilliseconds;
                 // Bytes per elapsed second times 8 gives bits per second; 25,000,000 bytes after
                 // 10 s shows 20,000,000 bit/s.
-                label2.Text = Form1.GetFileSizeAsStringBit((long)(i/DateTime.Now.Subtract(startTime).TotalSeconds*8));
+                label2.Text = Form1.GetFileSizeAsStringBit((long)(bytesReceived/DateTime.Now.Subtract(startTime).TotalSeconds*8));
                 // Percent of the 20-second window; at 5000 ms this is 25.
-                var pr = (int)(t / 20000 * 100);
-                if (pr > 100)
+                var percent = (int)(t / 20000 * 100);
+                if (percent > 100)
                 {
                     tm.Stop();
                     progressBar1.Value = 100;
                 } else
-                    progressBar1.Value = pr;
+                    progressBar1.Value = percent;
             };
         }
     }
