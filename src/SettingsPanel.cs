@@ -142,15 +142,12 @@ namespace Sybenex
                 return null;
             }
         }
-        /// <summary>
-        /// Despite the parameter name, this compares against NetworkInterface.Id.
-        /// </summary>
-        NetworkInterface GetInterface(IEnumerable<NetworkInterface> interfaces, string desc)
+        NetworkInterface GetInterface(IEnumerable<NetworkInterface> interfaces, string id)
         {
             try
             {
                 foreach (var n in interfaces)
-                    if (desc.Equals(n.Id))
+                    if (id.Equals(n.Id))
                         return n;
                 return null;
             }
@@ -160,9 +157,9 @@ namespace Sybenex
             }
         }
 
-        NetworkInterface GetInterface(string desc)
+        NetworkInterface GetInterface(string id)
         {
-            return GetInterface(NetworkInterface.GetAllNetworkInterfaces(), desc);
+            return GetInterface(NetworkInterface.GetAllNetworkInterfaces(), id);
         }
 
         private void GetNics()
