@@ -146,14 +146,14 @@ namespace Sybenex.Components
 			
 			var bw = new BackgroundWorker();
 			byte[] bytes = null;
-			bool flag1 = false;
+			bool downloaded = false;
 
 			bw.DoWork += (sender, e) => { bytes = DetailsPanel.DownloadFile(url);
-			                       flag1 = true; };
+			                       downloaded = true; };
 			bw.RunWorkerAsync();
 			// Blocks the caller but keeps pumping window messages every 10 ms until the worker
 			// sets the flag.
-			while (!flag1)
+			while (!downloaded)
 			{
 				Application.DoEvents();
 				System.Threading.Thread.Sleep(10);
@@ -175,11 +175,11 @@ namespace Sybenex.Components
 		
 		public static void ShowMessage(string Text, string Caption, PopupType type)
 		{
-			var temp = new User32.RECT();
+			var rect = new User32.RECT();
 			var topform = User32.GetForegroundWindow();
-			User32.GetWindowRect(topform, ref temp);
-			if (SystemInformation.PrimaryMonitorSize.Width == temp.right - temp.left
-			    && SystemInformation.PrimaryMonitorSize.Height == temp.bottom - temp.top
+			User32.GetWindowRect(topform, ref rect);
+			if (SystemInformation.PrimaryMonitorSize.Width == rect.right - rect.left
+			    && SystemInformation.PrimaryMonitorSize.Height == rect.bottom - rect.top
 			    && topform.ToInt32() - 65000 >= 1000)
 				return;
 
