@@ -46,7 +46,7 @@ namespace Sybenex
 		/// Every link panel keeps its target address in Tag, so adding a service only needs a Tag
 		/// and this handler. A null Tag would throw here.
 		/// </summary>
-		private void Download_Click(object sender, EventArgs e)
+		private void LinkPanel_Click(object sender, EventArgs e)
 		{
 			Sybenex.Components.Utils.OpenLink(((Components.LinkPanel)sender).Tag.ToString());
 		}
@@ -105,7 +105,7 @@ namespace Sybenex
 			this.linkPanel5.TabIndex = 32;
 			this.linkPanel5.Tag = "http://games.provider-portal.example";
 			this.linkPanel5.Title = "Игровой портал";
-			this.linkPanel5.Click += new System.EventHandler(this.Download_Click);
+			this.linkPanel5.Click += new System.EventHandler(this.LinkPanel_Click);
 			// 
 			// linkPanel3
 			// 
@@ -125,7 +125,7 @@ namespace Sybenex
 			this.linkPanel3.TabIndex = 3;
 			this.linkPanel3.Tag = "http://video.provider-portal.example";
 			this.linkPanel3.Title = "Кинозал";
-			this.linkPanel3.Click += new System.EventHandler(this.Download_Click);
+			this.linkPanel3.Click += new System.EventHandler(this.LinkPanel_Click);
 			// 
 			// linkPanel4
 			// 
@@ -144,7 +144,7 @@ namespace Sybenex
 			this.linkPanel4.TabIndex = 2;
 			this.linkPanel4.Tag = "http://www.provider-portal.example/forum";
 			this.linkPanel4.Title = "Форум SYBENEX";
-			this.linkPanel4.Click += new System.EventHandler(this.Download_Click);
+			this.linkPanel4.Click += new System.EventHandler(this.LinkPanel_Click);
 			// 
 			// linkPanel2
 			// 
@@ -164,7 +164,7 @@ namespace Sybenex
 			this.linkPanel2.TabIndex = 1;
 			this.linkPanel2.Tag = "http://smile.provider-portal.example";
 			this.linkPanel2.Title = "Бонусная программа SMILE";
-			this.linkPanel2.Click += new System.EventHandler(this.Download_Click);
+			this.linkPanel2.Click += new System.EventHandler(this.LinkPanel_Click);
 			// 
 			// linkPanel1
 			// 
@@ -184,7 +184,7 @@ namespace Sybenex
 			this.linkPanel1.TabIndex = 0;
 			this.linkPanel1.Tag = "http://www.provider-portal.example";
 			this.linkPanel1.Title = "Сайт SYBENEX";
-			this.linkPanel1.Click += new System.EventHandler(this.Download_Click);
+			this.linkPanel1.Click += new System.EventHandler(this.LinkPanel_Click);
 			// 
 			// ServicesPanel
 			// 
