@@ -389,7 +389,7 @@ namespace Sybenex
 
         private void theButton2_Click(object sender, EventArgs e)
         {
-            Program.MainForm.checkConnectionPanel.metroButton3_Click(null, null);
+            Program.MainForm.checkConnectionPanel.checkButton_Click(null, null);
         }
 
         private void theButton3_Click(object sender, EventArgs e)

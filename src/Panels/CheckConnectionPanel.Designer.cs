@@ -5,7 +5,7 @@ namespace Sybenex.Panels
         private System.ComponentModel.IContainer components = null;
 
         private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.Button metroButton3;
+        private System.Windows.Forms.Button checkButton;
         private System.Windows.Forms.TextBox textBox1;
 
         protected override void Dispose(bool disposing)
@@ -20,7 +20,7 @@ namespace Sybenex.Panels
         private void InitializeComponent()
         {
             this.label1 = new System.Windows.Forms.Label();
-            this.metroButton3 = new System.Windows.Forms.Button();
+            this.checkButton = new System.Windows.Forms.Button();
             this.textBox1 = new System.Windows.Forms.TextBox();
             this.SuspendLayout();
             // 
@@ -35,16 +35,16 @@ namespace Sybenex.Panels
             this.label1.TabIndex = 0;
             this.label1.Text = "Проверка связи";
             // 
-            // metroButton3
+            // checkButton
             // 
-            this.metroButton3.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.metroButton3.Location = new System.Drawing.Point(460, 10);
-            this.metroButton3.Name = "metroButton3";
-            this.metroButton3.Size = new System.Drawing.Size(109, 23);
-            this.metroButton3.TabIndex = 1;
-            this.metroButton3.Text = "Проверить";
-            this.metroButton3.UseVisualStyleBackColor = true;
-            this.metroButton3.Click += new System.EventHandler(this.metroButton3_Click);
+            this.checkButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.checkButton.Location = new System.Drawing.Point(460, 10);
+            this.checkButton.Name = "checkButton";
+            this.checkButton.Size = new System.Drawing.Size(109, 23);
+            this.checkButton.TabIndex = 1;
+            this.checkButton.Text = "Проверить";
+            this.checkButton.UseVisualStyleBackColor = true;
+            this.checkButton.Click += new System.EventHandler(this.checkButton_Click);
             // 
             // textBox1
             // 
@@ -65,7 +65,7 @@ namespace Sybenex.Panels
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.Transparent;
             this.Controls.Add(this.label1);
-            this.Controls.Add(this.metroButton3);
+            this.Controls.Add(this.checkButton);
             this.Controls.Add(this.textBox1);
             this.Name = "CheckConnectionPanel";
             this.Size = new System.Drawing.Size(594, 405);

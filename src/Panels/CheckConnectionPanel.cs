@@ -26,10 +26,10 @@ namespace Sybenex.Panels
         /// Pings the provider's server four times off the UI thread; each reply goes to the text
         /// box and, with the time, to Program.pingLogPath.
         /// </summary>
-        public void metroButton3_Click(object sender, EventArgs e)
+        public void checkButton_Click(object sender, EventArgs e)
         {
             textBox1.Clear();
-            metroButton3.Enabled = false;
+            checkButton.Enabled = false;
             var backgroundWorker1 = new BackgroundWorker { WorkerReportsProgress = true };
             backgroundWorker1.DoWork += (o, args) =>
             {
@@ -51,7 +51,7 @@ namespace Sybenex.Panels
                     }
             };
             backgroundWorker1.ProgressChanged += (o, args) => textBox1.AppendText(args.UserState + Environment.NewLine);
-            backgroundWorker1.RunWorkerCompleted += (o, args) => metroButton3.Enabled = true;
+            backgroundWorker1.RunWorkerCompleted += (o, args) => checkButton.Enabled = true;
             backgroundWorker1.RunWorkerAsync();
         }
     }

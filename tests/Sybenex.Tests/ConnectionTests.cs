@@ -21,8 +21,8 @@ namespace Sybenex.Tests
             CheckConnectionPanel.Host = host;
             try
             {
-                panel.metroButton3_Click(null, null);
-                Assert.True(TestApp.WaitFor(() => TestApp.Field<Button>(panel, "metroButton3").Enabled, 20000));
+                panel.checkButton_Click(null, null);
+                Assert.True(TestApp.WaitFor(() => TestApp.Field<Button>(panel, "checkButton").Enabled, 20000));
             }
             finally
             {
