@@ -23,7 +23,7 @@ namespace Sybenex
         /// <summary>
         /// Byte counters of the last tick (the baseline) and the deltas of that tick.
         /// </summary>
-        public long br, bt, oldReceived, oldTransmitted;
+        public long bytesReceived, bytesSent, oldReceived, oldTransmitted;
 
         /// <summary>
         /// Arguments: "Show" shows the window even when MinimizeOnStart is set, "Settings" opens
@@ -52,8 +52,8 @@ namespace Sybenex
             if (Ninterface != null)
             {
                 var ip4Statistics = Ninterface.GetIPv4Statistics();
-                br = ip4Statistics.BytesReceived;
-                bt = ip4Statistics.BytesSent;
+                bytesReceived = ip4Statistics.BytesReceived;
+                bytesSent = ip4Statistics.BytesSent;
             }
         }
 
@@ -111,10 +111,10 @@ namespace Sybenex
 
             if (Ninterface == null) return;
             var ip4Statistics = Ninterface.GetIPv4Statistics();
-            oldReceived = ip4Statistics.BytesReceived - br;
-            oldTransmitted = ip4Statistics.BytesSent - bt;
-            br = ip4Statistics.BytesReceived;
-            bt = ip4Statistics.BytesSent;
+            oldReceived = ip4Statistics.BytesReceived - bytesReceived;
+            oldTransmitted = ip4Statistics.BytesSent - bytesSent;
+            bytesReceived = ip4Statistics.BytesReceived;
+            bytesSent = ip4Statistics.BytesSent;
             speedLabel.Text = string.Format("Приём: {0}    Передача: {1}",
                 GetFileSizeAsStringBit(oldReceived * 8), GetFileSizeAsStringBit(oldTransmitted * 8));
         }

@@ -77,8 +77,8 @@ namespace Sybenex
                     // the previous deltas. Otherwise the first reading would show the old
                     // adapter's counters as one burst of traffic.
                     var ip4Statistics = Program.MainForm.Ninterface.GetIPv4Statistics();
-                    Program.MainForm.br = ip4Statistics.BytesReceived;
-                    Program.MainForm.bt = ip4Statistics.BytesSent;
+                    Program.MainForm.bytesReceived = ip4Statistics.BytesReceived;
+                    Program.MainForm.bytesSent = ip4Statistics.BytesSent;
                     Program.MainForm.oldReceived = Program.MainForm.oldTransmitted = 0;
                     SaveSettings();
                 };

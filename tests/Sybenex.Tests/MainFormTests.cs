@@ -29,11 +29,11 @@ namespace Sybenex.Tests
         {
             var form = TestApp.MainForm;
             Assert.NotNull(form.Ninterface);
-            form.br = form.bt = 0;
+            form.bytesReceived = form.bytesSent = 0;
             TestApp.Call(form, "timer1_Tick", null, EventArgs.Empty);
             // From a zero baseline the delta is the whole counter, which becomes the new baseline.
-            Assert.Equal(form.br, form.oldReceived);
-            Assert.Equal(form.bt, form.oldTransmitted);
+            Assert.Equal(form.bytesReceived, form.oldReceived);
+            Assert.Equal(form.bytesSent, form.oldTransmitted);
             Assert.Equal(string.Format("Приём: {0}    Передача: {1}", Form1.GetFileSizeAsStringBit(form.oldReceived * 8),
                                        Form1.GetFileSizeAsStringBit(form.oldTransmitted * 8)),
                          TestApp.Field<Label>(form, "speedLabel").Text);
