@@ -27,7 +27,7 @@ namespace Sybenex
         public List<String> connectionNames = new List<String>();
 
         bool nicsRefreshing;
-        bool NoClose;
+        bool reverting;
 
         private System.ComponentModel.IContainer components = null;
         private Label label2;
@@ -409,7 +409,7 @@ namespace Sybenex
 
         private void checkBox2_CheckedChanged(object sender, EventArgs e)
         {
-            if (Program.MainForm == null || NoClose)
+            if (Program.MainForm == null || reverting)
                 return;
 
             if ( MessageBox.Show("Данная операция требует перезагрузки программы. Перезагрузить сейчас?", "SybenexMonitor", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1 ) == DialogResult.Yes)
@@ -430,11 +430,11 @@ namespace Sybenex
             }
             else
             {
-                // NoClose stops the reverting assignment below from running this handler again and
-                // repeating the prompt. Both No and Cancel undo the user's click.
-                NoClose = true;
+                // reverting stops the assignment below, which undoes the click, from running this
+                // handler again and repeating the prompt. Both No and Cancel undo the user's click.
+                reverting = true;
                 checkBox2.Checked = !checkBox2.Checked;
-                NoClose = false;
+                reverting = false;
             }
         }
 
@@ -454,7 +454,6 @@ namespace Sybenex
 
         private void InitializeComponent()
         {
-            var resources = new System.ComponentModel.ComponentResourceManager(typeof(SettingsPanel));
             this.label2 = new Label();
             this.label1 = new Label();
             this.textBox2 = new TextBox();
